@@ -1,0 +1,70 @@
+using UnityEngine;
+
+
+
+
+public class FirstCodNew : MonoBehaviour
+{
+	bool InizBool;
+    
+
+	   string[] PrefPlayLEVELS;
+	   string[] PrefPlaySTEPS;
+	   private string StringLEVL;
+	   private string StringSTEP;
+       private string[] PrefPlaySCORE;
+	   private string StringSCORE;	
+	void Awake ()//Initialisation au lancement du jeu
+        {  
+	    // Same routing as in FirstCod, but in Awake, so the scene switches before Start runs.
+	    if (PlayerPrefs.GetInt("quatenex") == 0) {
+			Application.LoadLevel("QuatenexVideo");
+		}else{
+			PlayerPrefs.SetInt("quatenex",0);
+			if(PlayerPrefs.GetInt("switch")==11){
+			InizBool=false;
+         	Application.LoadLevel("MainMenu");	
+			}
+		}
+	}	
+	
+void Start ()//Initialisation au lancement du jeu
+{ 
+	Screen.sleepTimeout = -1;
+	 //start destroy prefs zero
+		InizBool=true;
+		
+    
+    
+    PrefPlaySTEPS   = new string[106];
+	PrefPlayLEVELS  = new string[106];
+    PrefPlaySCORE   = new string[106];
+}
+	
+	void Update () //This function is called every frame to destroy pref
+	{
+      // On the first frame it zeroes level, steps and score for keys 1 to 105, then never again.
+      if(InizBool){
+	    
+	    PlayerPrefs.SetInt("Sound",1);
+		PlayerPrefs.SetInt("EndScen",0);
+		
+	   for(int i=1;i<106;i++)
+	   {
+	     StringLEVL=i.ToString();
+	     PrefPlayLEVELS[i]=string.Format("level"+StringLEVL);
+	     StringSTEP=i.ToString();
+	     PrefPlaySTEPS[i]=string.Format("steps"+StringSTEP);
+         StringSCORE=i.ToString();
+	     PrefPlaySCORE[i]=string.Format("score"+StringSCORE);
+	     PlayerPrefs.SetInt(PrefPlayLEVELS[i],0);
+		 PlayerPrefs.SetInt(PrefPlaySTEPS[i],0);
+         PlayerPrefs.SetInt(PrefPlaySCORE[i],0);
+	   }
+	
+	 
+	   InizBool=false;
+	}    
+	}
+	
+}
