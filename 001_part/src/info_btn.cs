@@ -45,7 +45,7 @@ public class info_btn : MonoBehaviour {
 			// Skipped when the tagged object has no Facebook_Connect component.
 			if(fb != null)
 			{
-		        fb.Facebook_UpdateScore(total_score);
+		        fb.Facebook_UpdateScore(cm.total_score);
 			}
 		
 		// The Google Play submit happens only when some network is reachable, and nothing retries
