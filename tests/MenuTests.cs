@@ -12,11 +12,10 @@ public class MenuTests : Scene {
 	/// with its rows, the page buttons and the first three level boxes.
 	/// </summary>
 	void Menu () {
-		camera = Make("Main Camera", "MainCamera", typeof(Camera), typeof(UnityEngine.Animation));
+		menu = MenuCamera();
+		camera = menu.gameObject;
 		camera.animation["Camera_anim"].length = 2;
-		menu = camera.AddComponent<MenuSCR>();
-		total = Make("Total", "totalscore", typeof(TextMesh));
-		menu.Level_name = Make("Level_name", "Untagged", typeof(TextMesh));
+		total = GameObject.Find("Total");
 		score = Add<ScoreShow>("Score");
 		score.MainCamer = camera;
 		score.levels = Rows();

@@ -53,6 +53,17 @@ public abstract class Scene {
 		Run(1);
 	}
 
+	/// <summary>
+	/// The main camera with the menu, and the two texts that the menu writes.
+	/// </summary>
+	protected static MenuSCR MenuCamera () {
+		GameObject camera = Make("Main Camera", "MainCamera", typeof(Camera), typeof(UnityEngine.Animation));
+		Make("Total", "totalscore", typeof(TextMesh));
+		MenuSCR menu = camera.AddComponent<MenuSCR>();
+		menu.Level_name = Make("Level_name", "Untagged", typeof(TextMesh));
+		return menu;
+	}
+
 	protected static string Text (GameObject o) {
 		return o.GetComponent<TextMesh>().text;
 	}
