@@ -44,6 +44,8 @@ public class OnlineTests : Scene {
 
 	[Fact]
 	public void FacebookLogsInPostsTheScoreAndListsTheLeaders () {
+		Screen.width = 1920;
+		Screen.height = 1200;
 		Facebook();
 		call.SendMessage("OnMouseDown");
 		Assert.True(FB.IsLoggedIn);
@@ -53,7 +55,7 @@ public class OnlineTests : Scene {
 		ClickGui("Leaderboard");
 		Run(1);
 		Assert.Equal(new[] { "1.", "Ann", "90", "2.", "Player", "40", "3.", "Bob", "10", "Score" }, GUI.drawn.FindAll(d => d.text != null).ConvertAll(d => d.text));
-		Assert.Equal(190, GUI.drawn.Find(d => d.text == "Ann").rect.y);
+		Assert.Equal(new Rect(270, 285, 600, 90), GUI.drawn.Find(d => d.text == "Ann").rect);
 		Assert.Equal(3, GUI.drawn.FindAll(d => d.texture is Texture2D).Count);
 		ClickGui("Score");
 		Assert.True(table.activeSelf);

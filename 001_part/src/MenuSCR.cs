@@ -110,7 +110,7 @@ public class MenuSCR : MonoBehaviour {
 			StringSTEP=a.ToString();
 			PrefPlaySTEPS[a]=string.Format("steps"+StringSTEP);
 			StringSCORE=a.ToString();
-			PrefPlaySCORE[a]=string.Format("score"+StringSTEP);
+			PrefPlaySCORE[a]=string.Format("score"+StringSCORE);
 		
 			LevelCount[1]=1;
 			
