@@ -42,18 +42,25 @@ public class OnlineTests : Scene {
 		Run(1);
 	}
 
+	/// <summary>
+	/// Logs in through the Facebook button, then opens the leader list.
+	/// </summary>
+	void Leaders () {
+		Facebook();
+		call.SendMessage("OnMouseDown");
+		Run(1);
+		ClickGui("Leaderboard");
+		Run(1);
+	}
+
 	[Fact]
 	public void FacebookLogsInPostsTheScoreAndListsTheLeaders () {
 		Screen.width = 1920;
 		Screen.height = 1200;
-		Facebook();
-		call.SendMessage("OnMouseDown");
+		Leaders();
 		Assert.True(FB.IsLoggedIn);
 		Assert.Equal(40, FB.players.Find(p => p.id == FB.UserId).score);
 		Assert.False(table.activeSelf);
-		Run(1);
-		ClickGui("Leaderboard");
-		Run(1);
 		Assert.Equal(new[] { "1.", "Ann", "90", "2.", "Player", "40", "3.", "Bob", "10", "Score" }, GUI.drawn.FindAll(d => d.text != null).ConvertAll(d => d.text));
 		Assert.Equal(new Rect(270, 285, 600, 90), GUI.drawn.Find(d => d.text == "Ann").rect);
 		Assert.Equal(3, GUI.drawn.FindAll(d => d.texture is Texture2D).Count);
@@ -64,11 +71,7 @@ public class OnlineTests : Scene {
 
 	[Fact]
 	public void FacebookLeaderListScrollsWithinItsLimits () {
-		Facebook();
-		call.SendMessage("OnMouseDown");
-		Run(1);
-		ClickGui("Leaderboard");
-		Run(1);
+		Leaders();
 		Assert.Equal(20, fb.leader_scrolling_factor);
 		Touch(500, 400);
 		Run(1);
