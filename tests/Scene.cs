@@ -15,7 +15,7 @@ public abstract class Scene {
 		FB.feeds.Clear();
 		FB.IsLoggedIn = false;
 		GPGSUnityPlugin.scores.Clear();
-		GPGSUnityPlugin.signedIn = false;
+		GPGSUnityPlugin.debugLog = GPGSUnityPlugin.started = GPGSUnityPlugin.connected = GPGSUnityPlugin.signedIn = false;
 		GPGSUnityPlugin.shown = null;
 		PlayHavenManager.instance = new PlayHavenManager();
 		GoogleAnalytics.instance = null;

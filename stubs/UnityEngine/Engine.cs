@@ -37,6 +37,7 @@ namespace UnityEngine {
 			Application.internetReachability = NetworkReachability.NotReachable;
 			Screen.width = 1280;
 			Screen.height = 800;
+			Screen.sleepTimeout = 0;
 			Handheld.movie = null;
 			AudioListener.volume = 1;
 			GUI.drawn.Clear();
