@@ -103,7 +103,12 @@ public class IntroTests : Scene {
 		Run(360);
 		Assert.True(hint.guiTexture.color.a > 0);
 		Input.mouseButtonDown = true;
-		Run(400);
+		float last = 0;
+		for (int i = 0; i < 400; i++) {
+			if (intro.Camera1.transform.position.z < 1000) last = intro.Camera1.transform.position.z;
+			Run(1);
+		}
+		Assert.InRange(last, 27.5f, 28);
 		Assert.Equal(new Vector3(-0.5f, 0, 13.5f), intro.door1.transform.position);
 		Assert.Equal(new Vector3(0.5f, 0, 10.5f), intro.door2.transform.position);
 		Assert.True(light.intensity < 1);
@@ -135,6 +140,7 @@ public class IntroTests : Scene {
 		}
 		SecondCod story = Make("Overlay", "Untagged", typeof(GUITexture)).AddComponent<SecondCod>();
 		story.Camera2 = Make("Camera2", "Untagged", typeof(Camera));
+		story.Camera2.camera.depth = -1;
 		story.text = texts[0]; story.text1 = texts[1]; story.text2 = texts[2]; story.text3 = texts[3];
 		story.text4 = texts[4]; story.text5 = texts[5]; story.text6 = texts[6]; story.text7 = texts[7];
 		return story;
@@ -154,9 +160,11 @@ public class IntroTests : Scene {
 		Run(330, 0.1f);
 		Assert.StartsWith("And the wisest", Text(texts[7]));
 		Assert.Equal(18, story.Camera2.transform.position.x);
+		for (int i = 0; i < 200 && !story.EndM; i++) Run(1, 0.1f);
+		Run(98, 0.1f);
+		Assert.Equal(0.495f, story.GetComponent<GUITexture>().color.a, 3);
 		Assert.Equal("", Application.loadedLevelName);
-		Run(200, 0.1f);
-		Assert.True(story.GetComponent<GUITexture>().color.a > 0.5f);
+		Run(3, 0.1f);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
@@ -172,6 +180,7 @@ public class IntroTests : Scene {
 		Run(1);
 		Assert.True(story.Nkar2);
 		Run(10, 0.1f);
+		Assert.Equal(6, story.Camera2.transform.position.x);
 		Touch(1, 1);
 		Run(1);
 		Assert.True(story.Nkar3);

@@ -101,11 +101,12 @@ public class MenuTests : Scene {
 		Click("back_level");
 		Assert.Equal(0, menu.LevelSwicher);
 		Assert.True(score.set_score);
-		PlayerPrefs.SetInt("LevelSwitch", 6);
+		PlayerPrefs.SetInt("LevelSwitch", 5);
 		Run(1);
 		Click("next_level");
+		Click("next_level");
 		Assert.Equal(6, PlayerPrefs.GetInt("LevelSwitch"));
-		Assert.True(score.set_score);
+		Assert.Equal(6, menu.LevelSwicher);
 	}
 
 	[Fact]
@@ -144,6 +145,7 @@ public class MenuTests : Scene {
 		Menu();
 		Make("info", "Untagged", typeof(info_btn));
 		Make("menu", "Untagged", typeof(menu_btn));
+		camera.animation["Camera_anim"].speed = -1;
 		Run(1);
 		Assert.Equal(new[] { "Level 1", "8", "7" }, new[] { Text(score.levels[0]), Text(score.MinSc[0]), Text(score.CurSc[0]) });
 		Assert.Equal("Level 15", Text(score.levels[14]));

@@ -138,7 +138,9 @@ public class OnlineTests : Scene {
 		Assert.Empty(PlayHavenManager.instance.requests);
 		Run(2, 1);
 		Assert.Equal(new[] { "pause_menu" }, PlayHavenManager.instance.requests);
-		Run(180, 1);
+		Run(178, 1);
+		Assert.Single(PlayHavenManager.instance.requests);
+		Run(2, 1);
 		Assert.Equal(new[] { "pause_menu", "pause_menu" }, PlayHavenManager.instance.requests);
 	}
 }
