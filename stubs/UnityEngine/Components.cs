@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's built-in components, textures and the immediate-mode GUI. They
 // hold what is set; nothing is rendered or heard. The GUI keeps what the last OnGUI pass drew.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
