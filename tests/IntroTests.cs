@@ -42,19 +42,16 @@ public class IntroTests : Scene {
 	[Fact]
 	public void StartSceneRoutesToTheVideoOrTheMenu () {
 		PlayerPrefs.SetInt("level90", 1);
-		PlayerPrefs.SetInt("level91", 1);
 		NewFirstCod start = Make("Start", "Untagged", typeof(AudioSource)).AddComponent<NewFirstCod>();
 		Run(1);
 		Assert.Equal("QuatenexVideo", Application.loadedLevelName);
 		Assert.True(start.audio.isPlaying);
-		Assert.Equal(0, PlayerPrefs.GetInt("level90"));
-		Assert.Equal(1, PlayerPrefs.GetInt("level91"));
 		PlayerPrefs.SetInt("quatenex", 9);
 		PlayerPrefs.SetInt("switch", 11);
 		Make("Start", "Untagged", typeof(AudioSource), typeof(NewFirstCod));
 		Run(1);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
-		Assert.Equal(0, PlayerPrefs.GetInt("quatenex"));
+		Assert.Equal(new[] { 0, 1, 0 }, new[] { PlayerPrefs.GetInt("quatenex"), PlayerPrefs.GetInt("level90"), PlayerPrefs.GetInt("Sound") });
 	}
 
 	FirstCod intro;

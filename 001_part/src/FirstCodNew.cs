@@ -16,11 +16,13 @@ public class FirstCodNew : MonoBehaviour
 	   private string StringSCORE;	
 	void Awake ()//Initialisation au lancement du jeu
         {  
-	    // Same routing as in FirstCod, but in Awake, so the scene switches before Start runs.
+	    // Same routing as in FirstCod, but in Awake; only a first play (quatenex set, switch not 11) resets the progress.
 	    if (PlayerPrefs.GetInt("quatenex") == 0) {
 			Application.LoadLevel("QuatenexVideo");
 		}else{
 			PlayerPrefs.SetInt("quatenex",0);
+			 //start destroy prefs zero
+			InizBool=true;
 			if(PlayerPrefs.GetInt("switch")==11){
 			InizBool=false;
          	Application.LoadLevel("MainMenu");	
@@ -31,8 +33,6 @@ public class FirstCodNew : MonoBehaviour
 void Start ()//Initialisation au lancement du jeu
 { 
 	Screen.sleepTimeout = -1;
-	 //start destroy prefs zero
-		InizBool=true;
 		
     
     
@@ -43,7 +43,7 @@ void Start ()//Initialisation au lancement du jeu
 	
 	void Update () //This function is called every frame to destroy pref
 	{
-      // On the first frame it zeroes level, steps and score for keys 1 to 105, then never again.
+      // On the first frame of a first play it zeroes level, steps and score for keys 1 to 105, then never again.
       if(InizBool){
 	    
 	    PlayerPrefs.SetInt("Sound",1);

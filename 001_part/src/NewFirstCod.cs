@@ -21,6 +21,8 @@ public class NewFirstCod : MonoBehaviour
 			Application.LoadLevel("QuatenexVideo");
 		}else{
 			PlayerPrefs.SetInt("quatenex",0);
+			 //start destroy prefs zero
+			InizBool=true;
 			if(PlayerPrefs.GetInt("switch")==11){
 			InizBool=false;
          	Application.LoadLevel("MainMenu");	
@@ -32,8 +34,6 @@ void Start ()//Initialisation au lancement du jeu
 { 
 	// -1 keeps the screen from sleeping.
 	Screen.sleepTimeout = -1;
-	 //start destroy prefs zero
-		InizBool=true;
 	audio.Play();
     
     // The arrays hold 91 entries, so the loop clears level1 to level90 and steps1 to steps90,
@@ -44,7 +44,7 @@ void Start ()//Initialisation au lancement du jeu
 	
 	void Update () //This function is called every frame to destroy pref
 	{
-      // The reset runs once, on the first frame after Start.
+      // The reset runs once, on the first frame of a first play.
       if(InizBool){
 	    
 	    PlayerPrefs.SetInt("Sound",1);
