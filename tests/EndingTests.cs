@@ -76,6 +76,22 @@ public class EndingTests : Scene {
 	}
 
 	[Fact]
+	public void EndingMovesWhicheverStartRunsFirstAndWaitsForTheLastWaypointToQuit () {
+		GameObject camera = Make("Camera1", "Untagged", typeof(AudioSource));
+		DooRMove doors = camera.AddComponent<DooRMove>();
+		EndScript end = camera.AddComponent<EndScript>();
+		doors.CamSCR = end;
+		doors.Door1 = Point(0, 0, 0);
+		doors.DoorTarget1 = Point(0, 0, 1);
+		end.Camera1 = camera;
+		end.TAR1 = Point(1, 1, 0);
+		end.TAR2 = end.TAR3 = Point(2, 2, 2);
+		Run(1);
+		Assert.True(end.Move);
+		Assert.False(Application.quitCalled);
+	}
+
+	[Fact]
 	public void LightFlickersBetweenHalfAndFullIntensity () {
 		Light light = Add<Light>("Lamp");
 		light.intensity = 2;

@@ -67,6 +67,13 @@ public class OnlineTests : Scene {
 		ClickGui("Score");
 		Assert.True(table.activeSelf);
 		Assert.False(fb.show_facebook_leaders);
+		FB.IsLoggedIn = false;
+		fb.Facebook_GetIn();
+		Run(1);
+		FB.IsLoggedIn = false;
+		ClickGui("Leaderboard");
+		Assert.True(fb.show_facebook_leaders);
+		Assert.DoesNotContain(GUI.drawn, d => d.text == "Ann");
 	}
 
 	[Fact]

@@ -25,9 +25,11 @@ public class EndScript : MonoBehaviour {
  	public bool   Target2;
  	public bool   Target3;
  
+void  Awake (){
+	Move=false;
+	}
 void  Start (){
 	Screen.sleepTimeout = SleepTimeout.NeverSleep;	
-	Move=false;
 	Target1=false;
 	Target2=false;
   	SpeedX1 = 2;
@@ -86,8 +88,8 @@ void  Update (){
 			}
 			}
 
-	// Checked every frame, so a camera already at TAR3's rotation quits at once.
-	if (Camera1.transform.rotation==TAR3.transform.rotation)
+	// Checked once TAR3 is reached, so a camera already at TAR3's rotation quits on arrival.
+	if (Target3 && Camera1.transform.rotation==TAR3.transform.rotation)
 				{Application.Quit();}
 				
 	}

@@ -316,7 +316,7 @@ public class Facebook_Connect : MonoBehaviour
             // get the player data in JSON format
             var dict = Json.Deserialize(result.Text) as Dictionary<string, object>;
             // check to see if data list exist
-            if (dict.ContainsKey("data"))
+            if (dict != null && dict.ContainsKey("data"))
             {   // get the data list in Json format
                 var data = dict["data"];
                 // convert the data list to an object list 
@@ -377,6 +377,8 @@ public class Facebook_Connect : MonoBehaviour
         tex.Apply();
         // apply and encode the screen shot 
         byte[] screenshot = tex.EncodeToPNG();
+        // free the texture once it is encoded
+        Destroy(tex);
         // make a new form 
         var wwwForm = new WWWForm();
         // save the screen shot to the new form 
@@ -488,9 +490,10 @@ public class Facebook_Connect : MonoBehaviour
             // display the player score 
             GUI.Label(new Rect(600, 60 + name_number * 90 - leader_scrolling_factor, 200, 60), single_player.SCORE.ToString(), score_style);
             // draw the player icon 
+            if (single_player.ICON != null)
             GUI.DrawTexture(new Rect(800, 50 + name_number * 90 - leader_scrolling_factor, 80, 80), (Texture)single_player.ICON);
-            // Each row is offset by its index times 90, minus the scroll factor; the icon stays
-            // unset until its picture arrives.
+            // Each row is offset by its index times 90, minus the scroll factor; the icon is
+            // drawn once its picture arrives.
             name_number++;
         }
         // end the  player acount drawing 
