@@ -67,7 +67,6 @@ public class OnlineTests : Scene {
 		ClickGui("Score");
 		Assert.True(table.activeSelf);
 		Assert.False(fb.show_facebook_leaders);
-		FB.IsLoggedIn = false;
 		fb.Facebook_GetIn();
 		Run(1);
 		FB.IsLoggedIn = false;
